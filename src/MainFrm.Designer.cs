@@ -70,8 +70,6 @@ namespace KQ6ArtPlayer
             {
                 Settings.Default.Save();
             }
-
-            Application.Exit();
         }
 
         /// <summary>
@@ -263,7 +261,7 @@ namespace KQ6ArtPlayer
         {
             Settings.Default.Reset();
             reset = true;
-            Application.Exit();
+            this.Close();
         }
 
         /// <summary>

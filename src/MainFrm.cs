@@ -158,6 +158,7 @@ namespace KQ6ArtPlayer
             // picBox
             // 
             this.picBox.Image = global::KQ6ArtPlayer.Properties.Resources.Pic00;
+            this.picBox.ContextMenuStrip = this.picBoxCntxtMenu;
             this.picBox.Location = new System.Drawing.Point(0, 0);
             this.picBox.MaximumSize = new System.Drawing.Size(512, 365);
             this.picBox.MinimumSize = new System.Drawing.Size(512, 365);
