@@ -189,10 +189,10 @@ namespace KQ6ArtPlayer
             imgIndex = imageLst.IndexOf(this.picBox.Image);
             if (check != imgIndex)
             {
-                this.picBox.Image.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + (imgIndex - 1) + ".png");
+                this.picBox.Image.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png");
             }
 
-            file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + (imgIndex - 1) + ".png";
+            file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png";
             check = imgIndex;
 
             if (this.tileRB.Checked)
@@ -221,7 +221,7 @@ namespace KQ6ArtPlayer
         {
             imgIndex = imageLst.IndexOf(this.picBox.Image);
 
-            string imageName = "Pic" + (imgIndex - 1);
+            string imageName = "Pic" + imgIndex;
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
 
@@ -244,6 +244,7 @@ namespace KQ6ArtPlayer
 
             if (saveFileDialog.ShowDialog() == DialogResult.Cancel)
             {
+                saveFileDialog.Dispose();
                 return;
             }
 
@@ -251,6 +252,7 @@ namespace KQ6ArtPlayer
             Settings.Default.Save();
 
             this.picBox.Image.Save(saveFileDialog.FileName, ImageFormat.Png);
+            saveFileDialog.Dispose();
         }
 
         /// <summary>
@@ -411,7 +413,7 @@ namespace KQ6ArtPlayer
         {
             imgIndex = imageLst.IndexOf(this.picBox.Image);
 
-            string imageName = "Pic" + (imgIndex - 1);
+            string imageName = "Pic" + imgIndex;
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
 
@@ -434,6 +436,7 @@ namespace KQ6ArtPlayer
 
             if (saveFileDialog.ShowDialog() == DialogResult.Cancel)
             {
+                saveFileDialog.Dispose();
                 return;
             }
 
@@ -441,6 +444,7 @@ namespace KQ6ArtPlayer
             Settings.Default.Save();
 
             this.picBox.Image.Save(saveFileDialog.FileName, ImageFormat.Png);
+            saveFileDialog.Dispose();
         }
 
         /// <summary>
@@ -451,10 +455,10 @@ namespace KQ6ArtPlayer
             imgIndex = imageLst.IndexOf(this.picBox.Image);
             if (check != imgIndex)
             {
-                this.picBox.Image.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + (imgIndex - 1) + ".png");
+                this.picBox.Image.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png");
             }
 
-            file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + (imgIndex - 1) + ".png";
+            file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png";
             check = imgIndex;
 
             Wallpaper.Set(new Uri(file), (Wallpaper.Style)stl);
@@ -508,6 +512,7 @@ namespace KQ6ArtPlayer
             if (imgIndex == 96)
             {
                 this.slideshowTimer.Stop();
+                this.playBtn.Text = "4";
             }
 
             this.ManageButtons();

@@ -118,7 +118,7 @@ public class MainFrmTests
 
             AnswerSaveDialog("Save", null);
             Field<PictureBox>(form, "picBox").ContextMenuStrip.Items[0].PerformClick();
-            Assert.True(File.Exists(Path.Combine(second, "Pic-1.png")));
+            Assert.True(File.Exists(Path.Combine(second, "Pic0.png")));
         }
 
         Settings.Default.Reload();
@@ -170,7 +170,7 @@ public class MainFrmTests
 
             Click(Field<LinkLabel>(form, "imgAsWallpaperLbl"));
 
-            string file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic0.png";
+            string file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic1.png";
             Assert.Equal(new Size(512, 365), new Bitmap(file).Size);
             Assert.Equal(new[] { "0", "1" }, DesktopStyle());
         }
