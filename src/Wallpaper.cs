@@ -13,7 +13,7 @@ namespace KQ6ArtPlayer
         private const int SPIF_UPDATEINIFILE = 0x01;
         private const int SPIF_SENDWININICHANGE = 0x02;
 
-        public enum Style : int
+        public enum Style
         {
             Tiled,
             Centered,
