@@ -20,7 +20,7 @@ namespace KQ6ArtPlayer
 
         private static List<Image> imageLst = new List<Image>();
         private static int imgIndex = 0;
-        private static int stl = 0;
+        private static Wallpaper.Style stl = Wallpaper.Style.Tiled;
         private static int check = -1;
         private static string file = null;
         private static bool reset = false;
@@ -197,20 +197,20 @@ namespace KQ6ArtPlayer
 
             if (this.tileRB.Checked)
             {
-                stl = 0;
+                stl = Wallpaper.Style.Tiled;
             }
 
             if (this.centerRB.Checked)
             {
-                stl = 1;
+                stl = Wallpaper.Style.Centered;
             }
 
             if (this.stretchRB.Checked)
             {
-                stl = 2;
+                stl = Wallpaper.Style.Stretched;
             }
 
-            Wallpaper.Set(new Uri(file), (Wallpaper.Style)stl);
+            Wallpaper.Set(new Uri(file), stl);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace KQ6ArtPlayer
         /// </summary>
         private void PicBoxCntxtMenuSetAsTiledWallpaper_Click(object sender, EventArgs e)
         {
-            this.SetAsWallpaper(0);
+            this.SetAsWallpaper(Wallpaper.Style.Tiled);
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace KQ6ArtPlayer
         /// </summary>
         private void PicBoxCntxtMenuSetAsCenteredWallpaper_Click(object sender, EventArgs e)
         {
-            this.SetAsWallpaper(1);
+            this.SetAsWallpaper(Wallpaper.Style.Centered);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace KQ6ArtPlayer
         /// </summary>
         private void PicBoxCntxtMenuSetAsStretchedWallpaper_Click(object sender, EventArgs e)
         {
-            this.SetAsWallpaper(2);
+            this.SetAsWallpaper(Wallpaper.Style.Stretched);
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace KQ6ArtPlayer
         /// <summary>
         /// Sets artwork as wallpaper.
         /// </summary>
-        private void SetAsWallpaper(int stl)
+        private void SetAsWallpaper(Wallpaper.Style stl)
         {
             imgIndex = imageLst.IndexOf(this.picBox.Image);
             if (check != imgIndex)
@@ -461,7 +461,7 @@ namespace KQ6ArtPlayer
             file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png";
             check = imgIndex;
 
-            Wallpaper.Set(new Uri(file), (Wallpaper.Style)stl);
+            Wallpaper.Set(new Uri(file), stl);
         }
 
         /// <summary>
