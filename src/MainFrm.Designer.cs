@@ -292,7 +292,7 @@ namespace KQ6ArtPlayer
             this.picBoxCntxtMenuSetAsTiledWallpaper,
             this.picBoxCntxtMenuSetAsCenteredWallpaper,
             this.picBoxCntxtMenuSetAsStretchedWallpaper});
-            this.picBoxCntxtMenu.Name = "cntxtMenu";
+            this.picBoxCntxtMenu.Name = "picBoxCntxtMenu";
             this.picBoxCntxtMenu.Size = new System.Drawing.Size(216, 114);
             // 
             // picBoxCntxtMenuSaveImg

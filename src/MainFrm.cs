@@ -21,7 +21,7 @@ namespace KQ6ArtPlayer
         private static List<Image> imageLst = new List<Image>();
         private static int imgIndex = 0;
         private static Wallpaper.Style stl = Wallpaper.Style.Tiled;
-        private static int check = -1;
+        private static int wallpaperIndex = -1;
         private static string file = null;
         private static bool reset = false;
 
@@ -187,13 +187,13 @@ namespace KQ6ArtPlayer
         private void ImgAsWallpaperLbl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             imgIndex = imageLst.IndexOf(this.picBox.Image);
-            if (check != imgIndex)
+            if (wallpaperIndex != imgIndex)
             {
                 this.picBox.Image.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png");
             }
 
             file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png";
-            check = imgIndex;
+            wallpaperIndex = imgIndex;
 
             if (this.tileRB.Checked)
             {
@@ -453,13 +453,13 @@ namespace KQ6ArtPlayer
         private void SetAsWallpaper(Wallpaper.Style stl)
         {
             imgIndex = imageLst.IndexOf(this.picBox.Image);
-            if (check != imgIndex)
+            if (wallpaperIndex != imgIndex)
             {
                 this.picBox.Image.Save(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png");
             }
 
             file = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\Themes\\Pic" + imgIndex + ".png";
-            check = imgIndex;
+            wallpaperIndex = imgIndex;
 
             Wallpaper.Set(new Uri(file), stl);
         }
